@@ -96,3 +96,15 @@ test('toolbar images take the hover and pressed look', async () => {
 	await page.mouse.move(600, 600);
 	assert.equal(await bold.evaluate(i => i.style.backgroundColor), '');
 });
+
+test('CreateLink asks for the URL, a cancelled prompt does nothing, WordClean strips Word markup', async () => {
+	await typeAndSelect('链接');
+	for (const answer of [null, 'http://example.org/']) {
+		page.once('dialog', dialog => answer ? dialog.accept(answer) : dialog.dismiss());
+		await page.click('img[title="插入链接"]');
+	}
+	assert.equal(await html(), '<p><a href="http://example.org/">链接</a></p>');
+	await page.evaluate(() => Editor_Editor.document.body.innerHTML = '<p class="MsoNormal" style="mso-line-height:1">字<o:p></o:p><span lang="EN"> </span></p>');
+	await page.click('img[title="清除Word格式"]');
+	assert.equal(await html(), '<p>字</p>');
+});
