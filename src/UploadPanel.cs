@@ -109,6 +109,11 @@ namespace HtmlTextBoxControl
 			}
 		}
 
+		/// <summary>
+		/// 服务器会当作程序执行的扩展名，这类文件不保存。
+		/// </summary>
+		static readonly string[] executableExtensions=new string[]{".aspx",".asmx",".ashx",".axd",".svc",".soap",".rem",".xamlx",".xoml",".cshtml",".vbhtml",".asp",".asa",".shtml",".shtm",".stm"};
+
 		private void _btn_Click(object sender, EventArgs e)
 		{
 
@@ -129,6 +134,12 @@ namespace HtmlTextBoxControl
 			if(_upFile.PostedFile.ContentLength==0)
 				return;
 			string filename=getFileName(_upFile.PostedFile.FileName);
+			string trimmedName=filename.TrimEnd('.',' ');
+			if(Array.Exists(executableExtensions,x => trimmedName.EndsWith(x,StringComparison.OrdinalIgnoreCase)))
+			{
+				this.Context.Response.Write("不允许上传此类型的文件。");
+				return;
+			}
 			 string oldFileName = filename;
 			string againFileName=oldFileName.Split(new Char[]{'.'})[0];
 			filename=DateTime.Now.ToString("s",System.Globalization.DateTimeFormatInfo.InvariantInfo).Replace(':', '-') + "_" + filename;

@@ -157,11 +157,13 @@ namespace HtmlTextBoxControl.Tests
 		}
 
 		[Fact]
-		public void UploadWithNoFileOrAnEmptyOneChangesNothing()
+		public void UploadWithNoFileAnEmptyOneOrAServerPageChangesNothing()
 		{
 			string page=Get("/");
 			var upload=UploadFields(page,"Editor");
-			foreach(string result in new[]{Post("/",page,(upload.button,"上传")),Post("/",page,(upload.file,("空.gif","image/gif",new byte[0])),(upload.button,"上传"))})
+			byte[] aspx=Encoding.ASCII.GetBytes("<%@ Page Language=\"C#\" %><%= 6*7 %>");
+			foreach(string result in new[]{Post("/",page,(upload.button,"上传")),Post("/",page,(upload.file,("空.gif","image/gif",new byte[0])),(upload.button,"上传")),
+				Post("/",page,(upload.file,("page.ASPX","text/plain",aspx)),(upload.button,"上传"))})
 			{
 				Assert.DoesNotContain("已上传",result);
 				Assert.Equal("<p>你好，HtmlTextBox！</p>",TextOf(result,"Editor_Editor"));
