@@ -311,6 +311,7 @@ namespace HtmlTextBoxControl
 		/// <param name="e"></param>
 		protected override void OnPreRender(EventArgs e)
 		{
+			base.OnPreRender(e);
 			StyleConfig scf=this.StyleConfig;
 			if(scf==StyleConfig.None)
 			{

@@ -67,7 +67,7 @@ namespace HtmlTextBoxControl
 		/// <param name="e"></param>
 		protected override void OnPreRender(EventArgs e)
 		{
-		
+			base.OnPreRender(e);
 			// The shared script is emitted only once per page. The entries below are keyed by
 			// ClientID, so each editor gets its own.
 			if(!this.Page.IsClientScriptBlockRegistered("HtmlTextBox-CommonJs"))
