@@ -204,23 +204,10 @@ namespace HtmlTextBoxControl
 	
 	
 
-		private UploadClickEventHandler _uploadClick; 
-		
 		/// <summary>
 		/// 事件。
 		/// </summary>
-		public event UploadClickEventHandler OnUploadClick
-		{
-			// Synchronized accessors serialize adding and removing handlers.
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]add 
-			{
-				_uploadClick=_uploadClick+value;
-			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]remove 
-			{
-				_uploadClick=_uploadClick-value;
-			}
-		}
+		public event UploadClickEventHandler OnUploadClick;
 
 		
 		
@@ -253,8 +240,8 @@ namespace HtmlTextBoxControl
 			// Only upload events are handled here. Returning false lets every event keep bubbling
 			// to the parents.
 			if(args is UploadEventArgs )
-				if(_uploadClick!=null)
-                   _uploadClick(source,(UploadEventArgs)args);
+				if(OnUploadClick!=null)
+                   OnUploadClick(source,(UploadEventArgs)args);
 			return false;
 		}
 
@@ -312,8 +299,7 @@ namespace HtmlTextBoxControl
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
-			StyleConfig scf=this.StyleConfig;
-			if(scf==StyleConfig.None)
+			if(this.StyleConfig==StyleConfig.None)
 			{
 				return;
 			}
