@@ -15,10 +15,8 @@ namespace HtmlTextBoxControl
 			// Line 0 holds the labels and line 1 the size values, paired by index.
 			string res=ResourceHelper.GetResourceString("FontSizeList");
 			string[] lns=res.Split('\n');
-			string[] values=lns[1].Split(',');
-			string[] texts=lns[0].Split(',');
-			this.Values=values;
-			this.Texts=texts;
+			this.Values=lns[1].Split(',');
+			this.Texts=lns[0].Split(',');
 			this.Command="fontsize";
 		}
 

@@ -22,7 +22,6 @@ namespace HtmlTextBoxControl
 		/// </summary>
 		static StyleHelper()
 		{
-			_config=null;
 			_config=new Hashtable();
 		}
 

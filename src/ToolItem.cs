@@ -45,10 +45,10 @@ namespace HtmlTextBoxControl
 				else
 				{
 					// Walks up the parent chain until an HtmlTextBox or the root is reached.
-					object obj=this.Parent;
+					System.Web.UI.Control obj=this.Parent;
 					while(!(obj is HtmlTextBox) && obj!=null)
 					{
-						obj=((System.Web.UI.Control)obj).Parent;
+						obj=obj.Parent;
 					}
 					_container=obj as HtmlTextBox;
 					return _container;

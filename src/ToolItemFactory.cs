@@ -104,7 +104,7 @@ namespace HtmlTextBoxControl
 			{
                 return;
 			}
-			object tt=null;
+			object title=null;
 			string[] bars=cfstring.Split('|');
 			foreach(string barstr in bars)
 			{
@@ -113,15 +113,15 @@ namespace HtmlTextBoxControl
                 // therefore appear above it, in config order.
                 tb.Controls.AddAt(tb.Controls.Count-1,tbar);
                 
-				string[] arrTolItems=barstr.Split(',');
-				foreach(string cmd in arrTolItems)
+				string[] toolItemNames=barstr.Split(',');
+				foreach(string cmd in toolItemNames)
 				{
 					ToolItem ti=GetToolItem(cmd);
-					tt=_config[cmd];
+					title=_config[cmd];
 					// Commands with no title in the resource use their own name as the tooltip.
-					if(tt!=null)
+					if(title!=null)
 					{
-						ti.Title=tt.ToString();
+						ti.Title=title.ToString();
 					}
 					else
 					{
@@ -137,40 +137,29 @@ namespace HtmlTextBoxControl
 
 		private ToolItem GetToolItem(string cmd)
 		{
-			ToolItem tt;
 			switch(cmd)
 			{
 
 				case "FontName":
-					tt=new FontNameList();
-					return tt;
+					return new FontNameList();
 				case "FontSize":
-					tt=new FontSizeList();
-					return tt;
+					return new FontSizeList();
 				case "ForeColor":
-					tt=new ForeColorList();
-					return tt;
+					return new ForeColorList();
 				case "BackColor":
-					tt=new BackColorList();
-					return tt;
+					return new BackColorList();
 				case "FontForeColorPicker":
-					tt=new ForeColorDialogButton();
-					return tt;
+					return new ForeColorDialogButton();
 				case "FontBackColorPicker":
-					tt=new BackColorDialogButton();
-					return tt;
+					return new BackColorDialogButton();
 				case "FormatBlock":
-					tt=new FormatBlockList();
-					return tt;
+					return new FormatBlockList();
 				case "UploadPanel":
-					tt=new UploadPanel();
-					return tt;
+					return new UploadPanel();
 				case "SourceViewer":
-					tt=new SourceViewer();
-					return tt;
+					return new SourceViewer();
 				case "RichTextBox":
-					tt=new RichTextBox();
-					return tt;
+					return new RichTextBox();
 				// Any unknown name becomes a CmdButton, and its image defaults to "<name>.gif".
 				default:
 					return new CmdButton(cmd);
