@@ -65,10 +65,9 @@ namespace HtmlTextBoxControl
 
 		private string getFileName(string fullName)
 		{
-			char[] cs=  new char[]{'\\', '/'};
-			string[] sz=fullName.Split(cs);
+			string[] parts=fullName.Split(new char[]{'\\', '/'});
 
-			return sz[sz.Length-1];
+			return parts[parts.Length-1];
 
 
 
@@ -140,19 +139,18 @@ namespace HtmlTextBoxControl
 				this.Context.Response.Write("不允许上传此类型的文件。");
 				return;
 			}
-			 string oldFileName = filename;
-			string againFileName=oldFileName.Split(new Char[]{'.'})[0];
+			string nameWithoutExtension=filename.Split(new Char[]{'.'})[0];
 			filename=DateTime.Now.ToString("s",System.Globalization.DateTimeFormatInfo.InvariantInfo).Replace(':', '-') + "_" + filename;
 
 			string appPath=this.Context.Request.ApplicationPath;
 
-			string ax=this.Context.Server.MapPath(appPath);
+			string appRoot=this.Context.Server.MapPath(appPath);
 
-			string fileadd=ax+"\\"+FileSavedFolder+filename;
+			string fileSavedPath=appRoot+"\\"+FileSavedFolder+filename;
 
 			try{
 
-				_upFile.PostedFile.SaveAs(fileadd);	
+				_upFile.PostedFile.SaveAs(fileSavedPath);	
 			}
 			catch (Exception ee)
 			{
@@ -164,22 +162,22 @@ namespace HtmlTextBoxControl
 			if(appPath!="/")
 			appPath+="/";
 
-			string filess=fileUrlFolder+appPath+FileSavedFolder+filename;
+			string fileUrl=fileUrlFolder+appPath+FileSavedFolder+filename;
 
 			if(tb!=null)
 			{
 				
 				if(_upFile.PostedFile.ContentType.IndexOf("image/")>-1)
 				{
-					tb.Text=tb.Text + "<br><img src='" + System.Web.HttpUtility.HtmlEncode(filess) + "' alt='" + System.Web.HttpUtility.HtmlEncode(againFileName) + "'>";
+					tb.Text=tb.Text + "<br><img src='" + System.Web.HttpUtility.HtmlEncode(fileUrl) + "' alt='" + System.Web.HttpUtility.HtmlEncode(nameWithoutExtension) + "'>";
 				}
 				else
 				{
-                    tb.Text = tb.Text + "<br><a target=_blank href='" + System.Web.HttpUtility.HtmlEncode(filess) + "' >" + System.Web.HttpUtility.HtmlEncode(againFileName) + "</a>";
+                    tb.Text = tb.Text + "<br><a target=_blank href='" + System.Web.HttpUtility.HtmlEncode(fileUrl) + "' >" + System.Web.HttpUtility.HtmlEncode(nameWithoutExtension) + "</a>";
 				}
 			}
 
-			ue=new UploadEventArgs(fileadd,filess,this._upFile.PostedFile);
+			ue=new UploadEventArgs(fileSavedPath,fileUrl,this._upFile.PostedFile);
 
 			if( OnUploadClick!=null)
 			{
